@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using LoggingCycleEnum = LoggingUnitUtility.Data.LoggingSettingData.LoggingCycleEnum;
 
 namespace LoggingUnitUtility.Data
 {
