@@ -162,7 +162,9 @@ namespace LoggingUnitUtility.UI
         /// <param name="e">イベントデータ。</param>
         private void ChannelPanel_EnabledChanged(object sender, EventArgs e)
         {
-            if (!this.Enabled)
+            // Only the panel's own disabling counts: a parent disabled around a modal dialog
+            // leaves the items.
+            if (!this.Enabled && (this.Parent == null || this.Parent.Enabled))
             {
                 // Disabling a channel drops its items, so a disabled channel always holds blank
                 // lists.

@@ -29,9 +29,17 @@ namespace LoggingUnitUtility.UI
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
+            this.btnLoggingSetting = new System.Windows.Forms.Button();
             this.btnLanguage = new System.Windows.Forms.Button();
             this.btnExit = new System.Windows.Forms.Button();
             this.SuspendLayout();
+            // 
+            // btnLoggingSetting
+            // 
+            resources.ApplyResources(this.btnLoggingSetting, "btnLoggingSetting");
+            this.btnLoggingSetting.Name = "btnLoggingSetting";
+            this.btnLoggingSetting.UseVisualStyleBackColor = true;
+            this.btnLoggingSetting.Click += new System.EventHandler(this.btnLoggingSetting_Click);
             // 
             // btnLanguage
             // 
@@ -52,6 +60,7 @@ namespace LoggingUnitUtility.UI
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.White;
             resources.ApplyResources(this, "$this");
+            this.Controls.Add(this.btnLoggingSetting);
             this.Controls.Add(this.btnLanguage);
             this.Controls.Add(this.btnExit);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
@@ -64,6 +73,7 @@ namespace LoggingUnitUtility.UI
 
         #endregion
 
+        private System.Windows.Forms.Button btnLoggingSetting;
         private System.Windows.Forms.Button btnLanguage;
         private System.Windows.Forms.Button btnExit;
     }

@@ -64,6 +64,20 @@ namespace LoggingUnitUtility.UI
         #region [UI Event Method]
 
         /// <summary>
+        /// Click : ロギング設定ボタン
+        /// </summary>
+        /// <param name="sender">イベントの発生源。</param>
+        /// <param name="e">イベントデータ。</param>
+        private void btnLoggingSetting_Click(object sender, EventArgs e)
+        {
+            using (LoggingSettingForm frm = new LoggingSettingForm())
+            {
+                frm.ItemManager = this.ItemManager;
+                frm.ShowDialog(this);
+            }
+        }
+
+        /// <summary>
         /// Click : 言語ボタン
         /// </summary>
         /// <param name="sender">イベントの発生源。</param>
