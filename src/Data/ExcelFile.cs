@@ -76,8 +76,7 @@ namespace LoggingUnitUtility.Data
             {
                 // If the ProgID is not registered, creating the instance throws. Any failure here
                 // is reported as ExcelNotInstalled.
-                Type excelFileType = Type.GetTypeFromProgID("Excel.Application");
-                _excelApp = Activator.CreateInstance(excelFileType);
+                _excelApp = Microsoft.VisualBasic.Interaction.CreateObject("Excel.Application");
             }
             catch
             {

@@ -214,7 +214,7 @@ namespace LoggingUnitUtility.Data
             DateTime to_ymd = new DateTime(toTime.Year, toTime.Month, toTime.Day, toTime.Hour, 0, 0);
             to_ymd = to_ymd.AddHours(-1);
 
-            int hourCount = (to_ymd - from_ymd).Hours + 1;
+            int hourCount = (int)(to_ymd - from_ymd).TotalHours + 1;
 
             LoggingData allData = new LoggingData();
 

@@ -30,6 +30,7 @@ namespace LoggingUnitUtility.UI
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
             this.btnLoggingSetting = new System.Windows.Forms.Button();
+            this.btnReport = new System.Windows.Forms.Button();
             this.btnLanguage = new System.Windows.Forms.Button();
             this.btnExit = new System.Windows.Forms.Button();
             this.SuspendLayout();
@@ -40,6 +41,13 @@ namespace LoggingUnitUtility.UI
             this.btnLoggingSetting.Name = "btnLoggingSetting";
             this.btnLoggingSetting.UseVisualStyleBackColor = true;
             this.btnLoggingSetting.Click += new System.EventHandler(this.btnLoggingSetting_Click);
+            // 
+            // btnReport
+            // 
+            resources.ApplyResources(this.btnReport, "btnReport");
+            this.btnReport.Name = "btnReport";
+            this.btnReport.UseVisualStyleBackColor = true;
+            this.btnReport.Click += new System.EventHandler(this.btnReport_Click);
             // 
             // btnLanguage
             // 
@@ -61,6 +69,7 @@ namespace LoggingUnitUtility.UI
             this.BackColor = System.Drawing.Color.White;
             resources.ApplyResources(this, "$this");
             this.Controls.Add(this.btnLoggingSetting);
+            this.Controls.Add(this.btnReport);
             this.Controls.Add(this.btnLanguage);
             this.Controls.Add(this.btnExit);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
@@ -74,6 +83,7 @@ namespace LoggingUnitUtility.UI
         #endregion
 
         private System.Windows.Forms.Button btnLoggingSetting;
+        private System.Windows.Forms.Button btnReport;
         private System.Windows.Forms.Button btnLanguage;
         private System.Windows.Forms.Button btnExit;
     }

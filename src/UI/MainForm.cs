@@ -78,6 +78,20 @@ namespace LoggingUnitUtility.UI
         }
 
         /// <summary>
+        /// Click : 報告書作成ボタン
+        /// </summary>
+        /// <param name="sender">イベントの発生源。</param>
+        /// <param name="e">イベントデータ。</param>
+        private void btnReport_Click(object sender, EventArgs e)
+        {
+            using (ReportForm frm = new ReportForm())
+            {
+                frm.ItemManager = this.ItemManager;
+                frm.ShowDialog(this);
+            }
+        }
+
+        /// <summary>
         /// Click : 言語ボタン
         /// </summary>
         /// <param name="sender">イベントの発生源。</param>

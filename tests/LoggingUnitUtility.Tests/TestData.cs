@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.IO;
 using System.Windows.Forms;
 using LoggingUnitUtility.Data;
@@ -37,6 +39,40 @@ namespace LoggingUnitUtility.Tests
             string dir = Path.Combine(Path.GetTempPath(), "luu-test-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             return dir;
+        }
+
+        /// <summary>
+        /// Writes a data file as the unit logs it: a title line, the types, the column names, then
+        /// one row per time with the kind column before the values.
+        /// </summary>
+        public static void WriteLogFile(string path, string[] names, params string[] rows)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            string[] lines = new[] { "LOG", "Date,Kind," + string.Join(",", names.Select(n => "T")), "Date,Kind," + string.Join(",", names) }
+                .Concat(rows.Select(r => r.Substring(0, 19) + ",0" + r.Substring(19))).ToArray();
+            File.WriteAllLines(path, lines);
+        }
+
+        /// <summary>
+        /// Reads a workbook that Excel's stand-in saved: sheet name to rows of cells.
+        /// </summary>
+        public static Dictionary<string, List<string[]>> ReadWorkbook(string path)
+        {
+            Dictionary<string, List<string[]>> sheets = new Dictionary<string, List<string[]>>();
+            List<string[]> rows = null;
+            foreach (string line in File.ReadAllLines(path))
+            {
+                if (line.StartsWith("[") && line.EndsWith("]"))
+                {
+                    rows = new List<string[]>();
+                    sheets.Add(line.Substring(1, line.Length - 2), rows);
+                }
+                else
+                {
+                    rows.Add(line.Split('\t'));
+                }
+            }
+            return sheets;
         }
 
         public static T Find<T>(Control parent, string name) where T : Control
