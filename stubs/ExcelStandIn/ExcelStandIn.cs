@@ -24,19 +24,15 @@ namespace ExcelStandIn
 
         public void Quit()
         {
-            Workbooks.Items.Clear();
         }
     }
 
     public class Workbooks
     {
-        internal List<Workbook> Items { get; } = new List<Workbook>();
-
         public Workbook Add()
         {
             Workbook book = new Workbook(null);
             book.Sheets.Add();
-            Items.Add(book);
             return book;
         }
 
@@ -71,7 +67,6 @@ namespace ExcelStandIn
                     }
                 }
             }
-            Items.Add(book);
             return book;
         }
     }
