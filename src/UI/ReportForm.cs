@@ -287,6 +287,11 @@ namespace LoggingUnitUtility.UI
                             excelFile.AddSheet(dir.DirName);
                             excelFile.SetValues(dir.DirName, 1, 1, data.GetLogDataArray(this.ItemManager));
                             sheetCount++;
+
+                            if (masterFilePath == null && sheetCount == 1)
+                            {
+                                excelFile.DeleteSheetsExcept(dir.DirName);
+                            }
                         }
                     }
 

@@ -48,7 +48,7 @@ namespace LoggingUnitUtility.Tests
             }
 
             var sheets = TestData.ReadWorkbook(report);
-            Assert.Equal(new[] { "Sheet1", "LOG001", "LOG002" }, sheets.Keys);
+            Assert.Equal(new[] { "LOG001", "LOG002" }, sheets.Keys);
             var rows = sheets["LOG002"];
             Assert.Equal(3 + 31, rows.Count);
             Assert.Equal(new[] { "", "0101", "0301" }, rows[0]);
@@ -119,13 +119,13 @@ namespace LoggingUnitUtility.Tests
                 lstDir.SetItemChecked(2, false);
                 frm.CreateReport(report);
                 Assert.Equal(new[] { string.Format(ReportResource.Msg_InvalidDirName, "DATA") }, boxes.Texts);
-                Assert.Equal(new[] { "Sheet1", "LOG001" }, TestData.ReadWorkbook(report).Keys);
+                Assert.Equal(new[] { "LOG001" }, TestData.ReadWorkbook(report).Keys);
                 File.Delete(report);
                 boxes.Texts.Clear();
 
                 lstDir.SetItemChecked(0, false);
                 lstDir.SetItemChecked(2, true);
-                Properties.Settings.Default["MaxSheets"] = 2;
+                Properties.Settings.Default["MaxSheets"] = 1;
                 try
                 {
                     frm.CreateReport(report);
@@ -134,7 +134,7 @@ namespace LoggingUnitUtility.Tests
                 {
                     Properties.Settings.Default["MaxSheets"] = 31;
                 }
-                Assert.Equal(new[] { string.Format(ReportResource.Msg_OverMaxSheets, 3) }, boxes.Texts);
+                Assert.Equal(new[] { string.Format(ReportResource.Msg_OverMaxSheets, 2) }, boxes.Texts);
                 boxes.Texts.Clear();
 
                 TestData.Find<DateTimePicker>(frm, "dtpStartTime").Value = new DateTime(2024, 6, 1);
