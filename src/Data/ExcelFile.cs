@@ -203,6 +203,10 @@ namespace LoggingUnitUtility.Data
             ReleaseAll(_book);
             ReleaseAll(_books);
             ReleaseAll(_excelApp);
+            _sheets = null;
+            _book = null;
+            _books = null;
+            _excelApp = null;
         }
 
         public void Save()

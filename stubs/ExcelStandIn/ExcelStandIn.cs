@@ -22,8 +22,15 @@ namespace ExcelStandIn
 
         public Workbooks Workbooks { get; } = new Workbooks();
 
+        private bool _quit;
+
         public void Quit()
         {
+            if (_quit)
+            {
+                throw new InvalidOperationException("Excel has already quit.");
+            }
+            _quit = true;
         }
     }
 

@@ -59,7 +59,7 @@ namespace LoggingUnitUtility.Tests
         }
 
         [Fact]
-        public void Monthly_WithStyle_FillsCopyOfMasterAndLeavesMaster()
+        public void Monthly_WithStyle_FillsCopyOfMasterAndLeavesMasterOrReportsUnreadableOne()
         {
             LoggingItemManager manager = TestData.LoadManager("en");
             Config.Language = TestData.NewTempDir();
@@ -76,13 +76,17 @@ namespace LoggingUnitUtility.Tests
                 cmbStyle.SelectedIndex = 1;
                 frm.CreateReport(report);
                 Assert.Empty(boxes.Texts);
+                Assert.Equal("[Summary]\nTotal\n", File.ReadAllText(master));
+
+                File.WriteAllText(master, "Total\n");
+                frm.CreateReport(Path.Combine(TestData.NewTempDir(), "report.xls"));
+                Assert.StartsWith(string.Format(ReportResource.Msg_Err_CreateReport, ""), Assert.Single(boxes.Texts));
             }
 
             var sheets = TestData.ReadWorkbook(report);
             Assert.Equal(new[] { "Summary", "LOG003" }, sheets.Keys);
             Assert.Equal(new[] { "Total" }, sheets["Summary"][0]);
             Assert.Equal(new[] { "", "Voltage 1", "Power" }, sheets["LOG003"][1]);
-            Assert.Equal("[Summary]\nTotal\n", File.ReadAllText(master));
         }
 
         [Fact]
