@@ -322,6 +322,8 @@ namespace LoggingUnitUtility.Data
                 // sheets still to be visited.
                 for (int i = sheetCount; i >= 1; i--)
                 {
+                    ReleaseAll(name);
+                    ReleaseAll(sheet);
                     object[] parameters;
                     parameters = new object[] { i };
                     sheet = _sheets.GetType().InvokeMember(

@@ -47,15 +47,15 @@ namespace LoggingUnitUtility.Data
         /// </summary>
         public override string Message
         {
-            // The text comes only from ErrorKind, so the string passed to the message constructor
-            // is not shown. That constructor leaves ErrorKind as Unknown.
+            // The text comes from ErrorKind. The message constructor leaves ErrorKind as Unknown,
+            // which shows the given string when there is one.
             get
             {
                 String msg = String.Empty;
                 switch (this.ErrorKind)
                 {
                     case ErrorKindEnum.Unknown:
-                        msg = "Unknown error.";
+                        msg = String.IsNullOrEmpty(base.Message) ? "Unknown error." : base.Message;
                         break;
                     case ErrorKindEnum.ExcelNotInstalled:
                         msg = AppException.ExcelNotInstalled;

@@ -137,6 +137,15 @@ namespace LoggingUnitUtility.UI
             {
                 grdItem.Rows.Add(rowCount);
             }
+
+            if (grdItem.ContainsFocus)
+            {
+                grdItem_Enter(null, null);
+            }
+            else
+            {
+                LoggingItemGrid_EnabledChanged(null, null);
+            }
         }
 
         /// <summary>
