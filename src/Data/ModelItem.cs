@@ -5,7 +5,7 @@ namespace LoggingUnitUtility.Data
     /// </summary>
     public class ModelItem
     {
-        /// <summary>Logginアイテムグループ</summary>
+        /// <summary>Loggingアイテムグループ</summary>
         public string Group { get; set; }
 
         /// <summary>チャンネル</summary>

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 using LoggingUnitUtility.Data;
-using LoggingUnitUtility.UI;
 
 namespace LoggingUnitUtility.UI
 {
@@ -27,10 +26,10 @@ namespace LoggingUnitUtility.UI
         /// <summary>Loggingアイテムグリッド用ContextMenuStrip</summary>
         private ContextMenuStrip _menuGrid;
 
-        /// <summary>Lοggingアイテム数（日区分）</summary>
+        /// <summary>Loggingアイテム数（日区分）</summary>
         private int _itemCount_D;
 
-        /// <summary>Lοggingアイテム数（時区分）</summary>
+        /// <summary>Loggingアイテム数（時区分）</summary>
         private int _itemCount_H;
 
 
@@ -100,7 +99,7 @@ namespace LoggingUnitUtility.UI
             {
                 // Null unless focus is on one of the two item grids, for example while the edit
                 // button has focus.
-                return (this.ActiveControl != null && this.ActiveControl is LoggingItemGrid) ? (LoggingItemGrid)this.ActiveControl : null;
+                return this.ActiveControl as LoggingItemGrid;
             }
         }
 
@@ -156,7 +155,7 @@ namespace LoggingUnitUtility.UI
 
         /// <summary>
         /// EnabledChangedイベントメソッド。
-        /// 無効時には、Loggin要素をクリアします。
+        /// 無効時には、Logging要素をクリアします。
         /// </summary>
         /// <param name="sender">イベントの発生源。</param>
         /// <param name="e">イベントデータ。</param>
@@ -281,7 +280,7 @@ namespace LoggingUnitUtility.UI
         }
 
         /// <summary>
-        /// Logginアイテムリストの項目数を設定します。
+        /// Loggingアイテムリストの項目数を設定します。
         /// </summary>
         private void SetItemCount()
         {
