@@ -144,37 +144,37 @@ namespace LoggingUnitUtility.Data
             for (int i = 0; i < dayCount; i++)
             {
                 DateTime date = from_ymd.AddDays(i);
-                String xxxxFolder = date.ToString("yyMM");
-                String _folderName = String.Empty;
+                String monthFolderName = date.ToString("yyMM");
+                String cycleFolderName = String.Empty;
                 String logFileName = String.Empty;
                 foreach (LoggingCycleEnum cycle in cycleList)
                 {
                     switch (cycle)
                     {
                         case LoggingCycleEnum._30Min:
-                            _folderName = "30MIN";
+                            cycleFolderName = "30MIN";
                             logFileName = String.Format("30M{0:dd}.csv", date);
                             break;
                         case LoggingCycleEnum._15Min:
-                            _folderName = "15MIN";
+                            cycleFolderName = "15MIN";
                             logFileName = String.Format("15M{0:dd}.csv", date);
                             break;
                         case LoggingCycleEnum._10Min:
-                            _folderName = "10MIN";
+                            cycleFolderName = "10MIN";
                             logFileName = String.Format("10M{0:dd}.csv", date);
                             break;
                         case LoggingCycleEnum._5Min:
-                            _folderName = "5MIN";
+                            cycleFolderName = "5MIN";
                             logFileName = String.Format("05M{0:dd}.csv", date);
                             break;
                         case LoggingCycleEnum._1Min:
-                            _folderName = "1MIN";
+                            cycleFolderName = "1MIN";
                             logFileName = String.Format("01M{0:dd}.csv", date);
                             break;
                     }
 
-                    String logFilePath = Path.Combine(logDirPath, _folderName);
-                    logFilePath = Path.Combine(logFilePath, xxxxFolder);
+                    String logFilePath = Path.Combine(logDirPath, cycleFolderName);
+                    logFilePath = Path.Combine(logFilePath, monthFolderName);
                     logFilePath = Path.Combine(logFilePath, logFileName);
                     if (File.Exists(logFilePath))
                     {
@@ -221,12 +221,12 @@ namespace LoggingUnitUtility.Data
             for (int i = 0; i < hourCount; i++)
             {
                 DateTime date = from_ymd.AddHours(i);
-                String xxxxFolder = date.ToString("yyMM");
+                String monthFolderName = date.ToString("yyMM");
                 String logFolder = "1SEC";
                 String logFileName = String.Format("S{0:ddHH}.csv", date);
 
                 String logFilePath = Path.Combine(logDirPath, logFolder);
-                logFilePath = Path.Combine(logFilePath, xxxxFolder);
+                logFilePath = Path.Combine(logFilePath, monthFolderName);
                 logFilePath = Path.Combine(logFilePath, logFileName);
                 if (File.Exists(logFilePath))
                 {

@@ -88,7 +88,7 @@ namespace LoggingUnitUtility.Data
             // The settings file stores LoggingMode and LoggingCycle as their integer values (for
             // example, _1Min is 1). Reordering either enum changes what existing files mean.
             this.LoggingMode = LoggingModeEnum.Auto;
-            this.LoggingStartTime = new DateTime(2013, 1, 1, 0, 0, 0);
+            this.LoggingStartTime = Config.StartTime_MinDate;
             this.LoggingCycle = LoggingCycleEnum._1Min;
             // Starts empty. LoggingSettingFile.Read adds one ChannelData per channel.
             this.ChannelDataList = new List<ChannelData>();

@@ -115,9 +115,9 @@ namespace LoggingUnitUtility.Data
                 {
                     throw new LoggingSettingFileException(LoggingSettingFileException.ErrorKindEnum.ColumnCount_Invalid, index + 2);
                 }
-                for (int index2 = 0; index2 < Config.MaxItemCount * 2; index2++)
+                for (int codeIndex = 0; codeIndex < Config.MaxItemCount * 2; codeIndex++)
                 {
-                    arrayItem = array[index2];
+                    arrayItem = array[codeIndex];
                     // Each code is two group characters then two channel characters. For example,
                     // 0312 gives group 03 and channel 12.
                     if (arrayItem.Length != 4)
@@ -128,7 +128,7 @@ namespace LoggingUnitUtility.Data
                     string channel = arrayItem.Substring(2, 2);
                     // An unknown code is not an error: null is stored in that slot.
                     LoggingItem item = itemManager.GetLoggingItem(group, channel);
-                    if (index2 < Config.MaxItemCount)
+                    if (codeIndex < Config.MaxItemCount)
                     {
                         channelData.ItemList_D.Add(item);
                     }

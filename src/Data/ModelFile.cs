@@ -31,7 +31,7 @@ namespace LoggingUnitUtility.Data
             /// <summary>ユニット数</summary>
             Channels,
 
-            /// <summary>項目一覧一スター名</summary>
+            /// <summary>項目一覧ファイル名</summary>
             ItemFileName,
 
             /// <summary>項目名1</summary>
@@ -123,14 +123,14 @@ namespace LoggingUnitUtility.Data
                             {
                                 string itemKey = columns[column];
 
-                                // Only a 4-character key is looked up, split as 2-character kind
-                                // plus 2-character code; for example "ABCD" gives kind "AB", code
-                                // "CD". Any other length leaves a null entry in the slot.
+                                // Only a 4-character key is looked up, split as 2-character group
+                                // plus 2-character channel; for example "ABCD" gives group "AB",
+                                // channel "CD". Any other length leaves a null entry in the slot.
                                 if (itemKey.Length == 4)
                                 {
-                                    string kind = itemKey.Substring(0, 2);
-                                    string code = itemKey.Substring(2, 2);
-                                    item = itemManager.GetLoggingItem(kind, code);
+                                    string group = itemKey.Substring(0, 2);
+                                    string channel = itemKey.Substring(2, 2);
+                                    item = itemManager.GetLoggingItem(group, channel);
                                 }
                             }
 
